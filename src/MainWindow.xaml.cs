@@ -48,13 +48,13 @@ namespace RfLauncher
                 System.Windows.Application.Current.Shutdown();
             }
 
-            if (!File.Exists(RootPath + "\\GalaSoft.MvvmLight.WPF4.dll"))
+            if (!File.Exists(RootPath + "\\GalaSoft.MvvmLight.dll"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.GalaSoftMvvmLightWPF4dllFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
             }
 
-            if (!File.Exists(RootPath + "\\GalaSoft.MvvmLight.Extras.WPF4.dll"))
+            if (!File.Exists(RootPath + "\\GalaSoft.MvvmLight.Extras.dll"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.GalaSoftMvvmLightExtrasWPF4dllFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();

@@ -51,7 +51,7 @@ class NativeMethods
     /// No CharSet is given, so the strings are marshaled as ANSI and the ANSI entry point is used.
     /// </summary>
     [DllImport("kernel32.dll")]
-    static extern bool CreateProcess(
+    public static extern bool CreateProcess(
        string lpApplicationName,                // Имя исполняемого модуля
        string lpCommandLine,                    // Командная строка
        IntPtr lpProcessAttributes,              // Дескриптор, определяющий наследуемость процесса

@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using RfLauncher.Model;
 using RfLauncher.Properties;
 using System;
 using System.Globalization;
