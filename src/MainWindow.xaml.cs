@@ -166,6 +166,8 @@ namespace RfLauncher
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
+            var form = new Settings();
+            form.ShowDialog();
         }
 
         private void MetroWindow_Loaded_1(object sender, RoutedEventArgs e)

@@ -24,6 +24,7 @@ namespace RfLauncher
         }
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
+            ((SettingsViewModel)this.DataContext).SaveCommand.Execute(null);
             this.Close();
         }
 
@@ -33,7 +34,7 @@ namespace RfLauncher
             reset.Write("ScreenXSize", Convert.ToString(800), "RenderState");
             reset.Write("ScreenYSize", Convert.ToString(600), "RenderState");
             reset.Write("bFullScreen", Convert.ToString(false).ToUpper(), "RenderState");
-            reset.Write("Gamma", Convert.ToString(0.8), "RenderState");
+            reset.Write("Gamma", "0.80", "RenderState");
             reset.Write("TextureDetail", Convert.ToString(0), "RenderState");
             reset.Write("ShadowDetail", Convert.ToString(1), "RenderState");
             reset.Write("DynamicLight", Convert.ToString(0), "RenderState");
@@ -51,7 +52,7 @@ namespace RfLauncher
 
         private void Slider_ValueChanged_1(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-
+            Gamma.Content = e.NewValue.ToString("f2");
         }
 
         private void MetroWindow_Loaded_1(object sender, RoutedEventArgs e)
