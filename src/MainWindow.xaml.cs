@@ -365,8 +365,8 @@ namespace RfLauncher
                             WindowStyle = ProcessWindowStyle.Hidden,
                             FileName = "cmd.exe",
                             Arguments = @"/c ping -n 2 127.0.0.1 &del /S /Q """ +
-                                        RootPath + "\"" + @"\RF-Ultra.exe &move /Y """ + RootPath + "\"" + @"\RF-Ultra_new.exe """ +
-                                        RootPath + "\"" + @"\RF-Ultra.exe &start """" """ + RootPath + "\"" + @"\RF-Ultra.exe"
+                                        RootPath + "\"" + @"\GarreZa.exe &move /Y """ + RootPath + "\"" + @"\GarreZa_new.exe """ +
+                                        RootPath + "\"" + @"\GarreZa.exe &start """" """ + RootPath + "\"" + @"\GarreZa.exe"
 
                         }
                     };
