@@ -46,36 +46,42 @@ namespace RfLauncher
             {
                 System.Windows.MessageBox.Show(Properties.Resources.TheLauncherIsAlreadyRunning, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
 
             if (!File.Exists(RootPath + "\\GalaSoft.MvvmLight.dll"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.GalaSoftMvvmLightWPF4dllFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
 
             if (!File.Exists(RootPath + "\\GalaSoft.MvvmLight.Extras.dll"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.GalaSoftMvvmLightExtrasWPF4dllFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
 
             if (!File.Exists(RootPath + "\\MahApps.Metro.dll"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.MahAppsMetroDllFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
 
             if (!File.Exists(RootPath + "\\HtmlAgilityPack.dll"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.HtmlAgilityPackDllFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
 
             if (!File.Exists(RootPath + "\\RF_Online.bin"))
             {
                 System.Windows.MessageBox.Show(Properties.Resources.RFOnlineBinFileNotFound, Properties.Resources.Error);
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
 
             //Save launcher first settings
@@ -270,7 +276,14 @@ namespace RfLauncher
                 IniFile ini = new IniFile(RootPath + "\\launcher.ini");
 
                 //Launcher Updates
-                LauncherUpdates();
+                try
+                {
+                    LauncherUpdates();
+                }
+                catch (WebException)
+                {
+                    // The patch check below fails the same way and says so.
+                }
 
                 //Check Launcher Version from Config File
                 string ver = ini.ReadInt("LauncherVersion", "Launcher", -1).ToString();
@@ -324,7 +337,7 @@ namespace RfLauncher
                         }
                     }
                 }
-                catch (System.Xml.XmlException)
+                catch (System.Exception ex) when (ex is System.Xml.XmlException || ex is WebException)
                 {
                     System.Windows.MessageBox.Show(Properties.Resources.FailedToCheckForUpdate, "GarreZa");
                 }

@@ -203,10 +203,9 @@ namespace RfLauncher.ViewModel
         private void Save()
         {
             // The combo boxes hold localized display strings, and this step turns them into the
-            // numeric codes the configuration file stores. Only the ru-RU and en-US UI cultures
-            // are mapped. Under any other culture the display text is written to the file
-            // unchanged.
-            if (System.Globalization.CultureInfo.CurrentUICulture.ToString() == "ru-RU")
+            // numeric codes the configuration file stores. Only en-US has English strings; under
+            // any other UI culture the labels are the Russian ones.
+            if (System.Globalization.CultureInfo.CurrentUICulture.ToString() != "en-US")
             {
                 switch (Texture_V)
                 {
@@ -222,11 +221,8 @@ namespace RfLauncher.ViewModel
                     case "Низкое":
                         Texture_V = "0";
                         break;
-                    // An unrecognized texture label falls back to "1" here, but in the en-US
-                    // branch it falls back to "0". Because of this, the result of an empty or
-                    // unknown selection depends on the UI culture.
                     default:
-                        Texture_V = "1";
+                        Texture_V = "0";
                         break;
                 }
                 switch (Shadows_V)
@@ -295,8 +291,8 @@ namespace RfLauncher.ViewModel
                 }
             };
 
-            // This check is separate from the ru-RU check, not an else-if. After the ru-RU branch
-            // runs, the values are numeric codes, so none of these cases would match anyway.
+            // This check is separate from the Russian one, not an else-if. The two conditions
+            // exclude each other, so only one branch runs.
             if (System.Globalization.CultureInfo.CurrentUICulture.ToString() == "en-US")
             {
                 switch (Texture_V)
