@@ -90,11 +90,8 @@ namespace RfLauncher
                 IniFile settings = new IniFile(RootPath + "\\r3engine.ini");
                 IniFile ini = new IniFile(RootPath + "\\launcher.ini");
 
-                string v1 = Convert.ToString(1);
-                string v2 = ini.ReadString("FirstSetting", "Launcher", 255, "");
-
-                int v3 = settings.ReadInt("ScreenXSize", "RenderState", -1);
-                int v4 = settings.ReadInt("ScreenYSize", "RenderState", -1);
+                string firstSettingDone = Convert.ToString(1);
+                string firstSetting = ini.ReadString("FirstSetting", "Launcher", 255, "");
 
                 if (!ini.KeyExists("FirstSetting", "Launcher"))
                     ini.Write("FirstSetting", Convert.ToString(0), "Launcher");
@@ -102,7 +99,7 @@ namespace RfLauncher
                 if (!ini.KeyExists("SoundOff", "Launcher"))
                     ini.Write("SoundOff", Convert.ToString(0), "Launcher");
 
-                if (v2 != v1)
+                if (firstSetting != firstSettingDone)
                 {
                     settings.Write("ScreenXSize", Convert.ToString(800), "RenderState");
                     settings.Write("ScreenYSize", Convert.ToString(600), "RenderState");
@@ -110,7 +107,7 @@ namespace RfLauncher
                     settings.Write("BboShasi", Convert.ToString(0), "RenderState");
                 }
                     
-                if (ini.KeyExists("FirstSetting", "Launcher") && v2 != v1)
+                if (ini.KeyExists("FirstSetting", "Launcher") && firstSetting != firstSettingDone)
                     ini.Write("FirstSetting", Convert.ToString(1), "Launcher");
             }
             //Generate files
