@@ -176,14 +176,13 @@ namespace RfLauncher
         private void MetroWindow_Loaded_1(object sender, RoutedEventArgs e)
         {
             Random rand = new Random();
-            int number = rand.Next(1, 5);
-            int number2 = rand.Next(1, 3);
+            int track = rand.Next(1, 5);
+            int background = rand.Next(1, 3);
 
             IniFile ini = new IniFile(RootPath + "\\launcher.ini");
-            string o1 = ini.ReadString("SoundOff", "Launcher", 255, "");
-            string o2 = Convert.ToString(0);
+            string soundOff = ini.ReadString("SoundOff", "Launcher", 255, "");
 
-            switch (number2)
+            switch (background)
             {
                 case 1:
                     image1.Source = new BitmapImage(
@@ -196,9 +195,9 @@ namespace RfLauncher
             }
 
 
-            if (o1 == o2)
+            if (soundOff == Convert.ToString(0))
             {
-                switch (number)
+                switch (track)
                 {
                     case 1:
                         if (File.Exists(RootPath + "\\Snd\\legend.mp3"))
