@@ -145,17 +145,15 @@ namespace RfLauncher
             try
             {
                 //Server
-                XmlDocument xmlDoc1 = new XmlDocument();
-                xmlDoc1.Load("https://updates.example/Update/PatchVersion.xml");
+                XmlDocument serverXml = new XmlDocument();
+                serverXml.Load("https://updates.example/Update/PatchVersion.xml");
                 //Local
-                XmlDocument xmlDoc2 = new XmlDocument();
-                xmlDoc2.Load(RootPath + "\\PatchVersion.xml");
+                XmlDocument localXml = new XmlDocument();
+                localXml.Load(RootPath + "\\PatchVersion.xml");
 
-                Version_patch_server = new Version(xmlDoc1.GetElementsByTagName("version")[0].InnerText);
-                Version_patch_local = new Version(xmlDoc2.GetElementsByTagName("version")[0].InnerText);
+                Version_patch_server = new Version(serverXml.GetElementsByTagName("version")[0].InnerText);
+                Version_patch_local = new Version(localXml.GetElementsByTagName("version")[0].InnerText);
 
-                //Server Patch
-                string Patch_server = Version_patch_server.ToString();
                 //Local Patch
                 versionLbl = Version_patch_local.ToString();
 
@@ -282,14 +280,14 @@ namespace RfLauncher
                 }
 
                 //Check Launcher Version from Config File
-                string ver = ini.ReadInt("LauncherVersion", "Launcher", -1).ToString();
+                string configVersion = ini.ReadInt("LauncherVersion", "Launcher", -1).ToString();
 
                 //Check Launcher Version
                 FileVersionInfo version = FileVersionInfo.GetVersionInfo(RootPath + "\\GarreZa.exe");
-                string ver2 = version.FileVersion.Replace(".", "");
+                string fileVersion = version.FileVersion.Replace(".", "");
 
-                if (ver2 != ver)
-                    ini.Write("LauncherVersion", ver2, "Launcher");
+                if (fileVersion != configVersion)
+                    ini.Write("LauncherVersion", fileVersion, "Launcher");
 
                 //patch_ver
                 System.Version Version_check_server = new System.Version(0, 0);
@@ -297,14 +295,14 @@ namespace RfLauncher
                 try
                 {
                     //Server
-                    XmlDocument xmlDoc1 = new XmlDocument();
-                    xmlDoc1.Load("https://updates.example/Update/UpdateFilesCheck.xml");
+                    XmlDocument serverXml = new XmlDocument();
+                    serverXml.Load("https://updates.example/Update/UpdateFilesCheck.xml");
                     //Local
-                    XmlDocument xmlDoc2 = new XmlDocument();
-                    xmlDoc2.Load(RootPath + "\\UpdateFilesCheck.xml");
+                    XmlDocument localXml = new XmlDocument();
+                    localXml.Load(RootPath + "\\UpdateFilesCheck.xml");
 
-                    Version_check_server = new System.Version(xmlDoc1.GetElementsByTagName("patchversion")[0].InnerText);
-                    Version_check_local = new System.Version(xmlDoc2.GetElementsByTagName("patchversion")[0].InnerText);
+                    Version_check_server = new System.Version(serverXml.GetElementsByTagName("patchversion")[0].InnerText);
+                    Version_check_local = new System.Version(localXml.GetElementsByTagName("patchversion")[0].InnerText);
 
                     //Server Patch
                     string Patch_server = Version_check_server.ToString();
@@ -366,8 +364,7 @@ namespace RfLauncher
                     WebClient webClient = new WebClient();
                     webClient.DownloadFile(new Uri("https://updates.example/Update/GarreZa.exe"), RootPath + "\\GarreZa_new.exe");
 
-                    Process process;
-                    process = new Process
+                    Process process = new Process
                     {
                         StartInfo = new ProcessStartInfo()
                         {
